@@ -23,9 +23,7 @@ namespace settings_exchanger
             if (!Directory.Exists(Settings.Default.defaultExportPath))
                 Directory.CreateDirectory(Settings.Default.defaultExportPath);
 
-            // Explorer opens this fixed literal path, not the configured export path created
-            // above.
-            Process.Start(Environment.GetEnvironmentVariable("WINDIR") + @"\explorer.exe", @"C:\Melnonor\Mcc-Settings-Exporter");
+            Process.Start(Environment.GetEnvironmentVariable("WINDIR") + @"\explorer.exe", Settings.Default.defaultExportPath);
         }
 
         private void MiBackupFolder_OnClick(object sender, RoutedEventArgs e)
@@ -33,9 +31,7 @@ namespace settings_exchanger
             if (!Directory.Exists(Settings.Default.defaultBackupPath))
                 Directory.CreateDirectory(Settings.Default.defaultBackupPath);
 
-            // As with export, the folder opened is a fixed literal, not the configured backup
-            // path.
-            Process.Start(Environment.GetEnvironmentVariable("WINDIR") + @"\explorer.exe", @"C:\Melnonor\Mcc-Settings-Exporter-Backups");
+            Process.Start(Environment.GetEnvironmentVariable("WINDIR") + @"\explorer.exe", Settings.Default.defaultBackupPath);
         }
 
         private void MiInfo_OnClick(object sender, RoutedEventArgs e)

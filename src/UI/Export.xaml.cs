@@ -132,9 +132,10 @@ namespace settings_exchanger.UI
                     "Export erfolgreich!", MessageBoxButton.OK, MessageBoxImage.Information);
             }
 
-            if (CbOpenFolderAfterExport.IsChecked == true)
+            // customPath is still null when nothing was exported and no folder was chosen, so there
+            // is no folder to open.
+            if (CbOpenFolderAfterExport.IsChecked == true && customPath != null)
             {
-                // customPath is still null when nothing was exported and no folder was chosen.
                 Process.Start(Environment.GetEnvironmentVariable("WINDIR") + @"\explorer.exe", customPath);
             }
         }
