@@ -87,8 +87,7 @@ namespace settings_exchanger.UI
                 var result = d.ShowDialog();
                 if (result == System.Windows.Forms.DialogResult.OK)
                 {
-                    string csvesPath = d.SelectedPath;
-                    customPath = csvesPath;
+                    customPath = d.SelectedPath;
                 }
             }
 
