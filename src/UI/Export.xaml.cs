@@ -101,7 +101,7 @@ namespace settings_exchanger.UI
                 stte.Dimval = (bool)content.CbDimval.IsChecked;
                 stte.Keymapping = (bool)content.CbKeymapping.IsChecked;
                 stte.LastMacFactor = (bool)content.CbLastMacFactor.IsChecked;
-                stte.PartsList = (bool)content.CbPatsListFolder.IsChecked;
+                stte.PartsList = (bool)content.CbPartsListFolder.IsChecked;
                 stte.Laygrp = (bool)content.CbLaygrp.IsChecked;
                 stte.LaygrpSw = (bool)content.CbLayGrpSw.IsChecked;
                 stte.Linetyp = (bool)content.CbLinetyp.IsChecked;
